@@ -1,0 +1,27 @@
+using System;
+using CalroVex.CommonComponents.General;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
+{
+    public class SDTTransducerGetRefPreWeighData : MercuryCommand
+    {
+        public SDTTransducerGetRefPreWeighData() 
+            : base((Int32)InstrumentCommandType._eCmdSDTTransducerGetRefPreWeighData, InstrumentCommandType.GetCommand, "SDTTransducerGetRefPreWeighData")
+        { }
+
+        public override string ToString()
+        {
+            return "SDTTransducerGetRefPreWeighData";
+        }
+
+        public override object Clone()
+        {
+            var item = new SDTTransducerGetRefPreWeighData();
+            CheckParameter.ForMismatchedType(item, this);
+
+            item.CopyFrom(this);
+            return item;
+        }
+    }
+}

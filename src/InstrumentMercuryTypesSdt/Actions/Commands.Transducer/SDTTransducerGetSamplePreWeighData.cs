@@ -1,0 +1,27 @@
+using System;
+using CalroVex.CommonComponents.General;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
+{
+    public class SDTTransducerGetSamplePreWeighData : MercuryCommand
+    {
+        public SDTTransducerGetSamplePreWeighData() 
+            : base((Int32)InstrumentCommandType._eCmdSDTTransducerGetSamplePreWeighData, InstrumentCommandType.GetCommand, "SDTTransducerGetSamplePreWeighData")
+        { }
+
+        public override string ToString()
+        {
+            return "SDTTransducerGetSamplePreWeighData";
+        }
+
+        public override object Clone()
+        {
+            var item = new SDTTransducerGetSamplePreWeighData();
+            CheckParameter.ForMismatchedType(item, this);
+
+            item.CopyFrom(this);
+            return item;
+        }
+    }
+}

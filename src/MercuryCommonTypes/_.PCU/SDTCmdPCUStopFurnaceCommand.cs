@@ -1,0 +1,27 @@
+using System;
+using CalroVex.CommonComponents.General;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.PCU
+{
+    public class SDTCmdPCUStopFurnaceCommand : MercuryCommand
+    {
+        public SDTCmdPCUStopFurnaceCommand()       
+            : base((Int32)InstrumentCommandType._eCmdSDTPCUStopFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUStopFurnaceCommand")
+        { }
+
+        public override string ToString()
+        {
+            return "SDTCmdStopFurnaceCommand";
+        }
+
+        public override object Clone()
+        {
+            var item = new SDTCmdPCUStopFurnaceCommand();
+            CheckParameter.ForMismatchedType(item, this);
+
+            item.CopyFrom(this);
+            return item;
+        }
+    }
+}

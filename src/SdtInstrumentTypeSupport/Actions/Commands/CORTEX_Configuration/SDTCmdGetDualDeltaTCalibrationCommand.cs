@@ -1,0 +1,30 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetDualDeltaTCalibrationCommand : MercuryCommand
+    {
+        public SDTCmdGetDualDeltaTCalibrationCommand()
+            : base(50331665u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetDualDeltaTCalibrationCommand")
+        {
+        }
+
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetDualDeltaTCalibrationCommand";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetDualDeltaTCalibrationCommand clone = new SDTCmdGetDualDeltaTCalibrationCommand();
+            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

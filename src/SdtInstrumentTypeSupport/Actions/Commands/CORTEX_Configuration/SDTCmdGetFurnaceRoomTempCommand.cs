@@ -1,0 +1,30 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetFurnaceRoomTempCommand : MercuryCommand
+    {
+        public SDTCmdGetFurnaceRoomTempCommand()
+            : base(50343955u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetFurnaceRoomTempCommand")
+        {
+        }
+
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetFurnaceRoomTempCommand";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetFurnaceRoomTempCommand clone = new SDTCmdGetFurnaceRoomTempCommand();
+            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

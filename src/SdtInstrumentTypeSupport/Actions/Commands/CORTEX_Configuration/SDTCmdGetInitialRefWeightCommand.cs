@@ -1,0 +1,30 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetInitialRefWeightCommand : MercuryCommand
+    {
+        public SDTCmdGetInitialRefWeightCommand()
+            : base(50331663u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetInitialRefWeightCommand")
+        {
+        }
+
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetInitialRefWeightCommand";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetInitialRefWeightCommand clone = new SDTCmdGetInitialRefWeightCommand();
+            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

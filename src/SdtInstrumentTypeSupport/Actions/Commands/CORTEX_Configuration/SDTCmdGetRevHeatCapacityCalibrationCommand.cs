@@ -1,0 +1,28 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetRevHeatCapacityCalibrationCommand : MercuryCommand
+    {
+        public SDTCmdGetRevHeatCapacityCalibrationCommand()
+            : base(50331662u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetRevHeatCapacityCalibrationCommand")
+        {
+        }
+
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetRevHeatCapacityCalibrationCommand";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetRevHeatCapacityCalibrationCommand clone = new SDTCmdGetRevHeatCapacityCalibrationCommand();
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetRoomTempCommand : MercuryCommand
+    {
+        public SDTCmdGetRoomTempCommand()
+            : base(50331661u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetRoomTempCommand")
+        {
+        }
+
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetRoomTempCommand";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetRoomTempCommand clone = new SDTCmdGetRoomTempCommand();
+            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

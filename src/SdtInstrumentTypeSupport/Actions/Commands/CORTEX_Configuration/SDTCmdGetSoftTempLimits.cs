@@ -1,0 +1,29 @@
+using System;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetSoftTempLimits : MercuryCommand
+    {
+        public SDTCmdGetSoftTempLimits()
+            : base(50343956u,
+            InstrumentCommandType.GetValue,
+            "SDTCmdGetSoftTempLimits")
+        {
+        }
+        #region ICloneable Members
+        public override string ToString()
+        {
+            return "SDTCmdGetSoftTempLimits";
+        }
+        public override object Clone()
+        {
+            SDTCmdGetSoftTempLimits clone = new SDTCmdGetSoftTempLimits();
+            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+
+            clone.CopyFrom(this);
+            return clone;
+        }
+        #endregion ICloneable Members
+    }
+}

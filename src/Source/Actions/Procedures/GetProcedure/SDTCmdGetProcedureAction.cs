@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using CalroVex.CommonComponents.General;
+using CalroVex.InstrumentMercury;
+using CalroVex.InstrumentSupport;
+using CalroVex.MercuryDeviceSupport;
+
+namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
+{
+    public class SDTCmdGetProcedureAction : MercuryProcedure
+    {
+        public enum CoolerEndOfRun : int
+        {
+            DoNotFill = 0,
+            Fill = 1,
+        }
+
+        public enum UseLoadUnLoad : int
+        {
+            DoNotUse = 0,
+            Use = 1,
+        }
+
+        public enum EnablePanMass : int
+        {
+            NotEnabled = 0,
+            Enabled = 1,
+        }
+        public SDTCmdGetProcedureAction(IMercuryInstrument instrument)
+            : base(instrument, 0x03000000u, InstrumentCommandType.GET, "SDTCmdGetProcedureAction")
+        {
+            SetupSection = new SDTSetupSectionData();
+            SignalSection = new SignalSectionData();
+        }
+
+        // This constructor is used only when de-serializing the command from the GUI
+        public SDTCmdGetProcedureAction()
+            : base(0x03000000u, InstrumentCommandType.GET, "SDTCmdGetProcedureAction")
+        {
+            SetupSection = new SDTSetupSectionData();
+            SignalSection = new SignalSectionData();
+        }
+
+        public override Guid ProcedureGuid
+        {
+            get { return (SetupSection as SDTSetupSectionData).ProcedureID; }
+            set { (SetupSection as SDTSetupSectionData).ProcedureID = new Guid(value.ToByteArray()); }
+        }
+
+        public override bool IsValid
+        {
+            get
+            {
+                if (Count == 0) return false;
+                foreach (var it in this)
+                {
+                    if (!it.IsValid) return false;
+                }
+                return true;
+            }
+        }
+
+        public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
+        {
+            (SetupSection as SDTSetupSectionData).ReadFromBinary(reader, instrumentVersion);
+            SignalSection.ReadFromBinary(reader, instrumentVersion);
+            base.ReadFromBinary(reader, instrumentVersion);
+        }
+
+        public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
+        {
+            (SetupSection as SDTSetupSectionData).WriteToBinary(writer, instrumentVersion);
+            SignalSection.WriteToBinary(writer, instrumentVersion);
+            base.WriteToBinary(writer, instrumentVersion);
+        }
+
+        public override string ToString()
+        {
+            return "";
+        }
+
+        public bool FromString(string text)
+        {
+            return false;
+        }
+
+        public override object Clone()
+        {
+            SDTCmdGetProcedureAction tmp = new SDTCmdGetProcedureAction();
+            tmp.CopyFrom(this);
+            return tmp;
+        }
+    }
+}
