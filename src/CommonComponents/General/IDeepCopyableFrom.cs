@@ -1,0 +1,7 @@
+namespace CalroVex.CommonComponents.General
+{
+    public interface IDeepCopyableFrom
+    {
+        void CopyFrom(object o);
+    }
+}

@@ -1,0 +1,8 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryExothermDirectionEnum
+    {
+        Up = 0,
+        Down = 1,
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryTareState : uint
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryTestMode
+    {
+        Standard,
+        Calibration,
+        Modulated,
+        HiRes,
+        Mfg,
+        DualSample,
+        NoModes,
+    }
+}

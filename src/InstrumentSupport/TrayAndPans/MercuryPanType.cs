@@ -1,0 +1,8 @@
+namespace CalroVex.InstrumentSupport.TrayAndPans
+{
+    public class MercuryPanType
+    {
+        public MercuryPanTypesEnum PanType { get; set; }
+        public string UserDescription { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CalroVex.InstrumentSupport.TrayAndPans
+{
+    public enum MercuryPanTypesEnum : uint
+    {
+        Legacy = 0,
+        Alternative = 1,
+        Manual = 2,
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalroVex.MercuryDeviceSupport
+{
+    public enum CommonMercuryInstrumentVersionTypes
+    {
+        Version2 = 2,
+    }
+}

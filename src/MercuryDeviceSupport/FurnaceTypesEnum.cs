@@ -1,0 +1,6 @@
+namespace CalroVex.MercuryDeviceSupport
+{
+    public enum FurnaceTypesEnum : uint
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalroVex.MercuryInstrumentService
+{
+    public enum MercuryThermocoupleTypeEnum : uint
+    {
+    }
+}
