@@ -27,8 +27,14 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
             MercuryCommand set = makeSet(response);
             Assert.Equal(get.Id + 0x00010000u, set.Id);
             byte[] sent = Write(set);
-            // GUID aside: the E-cal and room temperature commands give every copy a new one
-            Assert.Equal(sent.Skip(16), Write((MercuryCommand)set.Clone()).Skip(16));
+            Assert.Equal(sent, Write((MercuryCommand)set.Clone()));
+
+            // the command keeps its own calibration when the response is read again or a sibling copies from it
+            MercuryCommand sibling = makeSet(response);
+            response.ReadFromBinary(Reader(answer), InstrumentVersion);
+            sibling.CopyFrom(set);
+            Assert.Equal(sent, Write(set));
+            Assert.Equal(sent, Write(sibling));
             return sent;
         }
 

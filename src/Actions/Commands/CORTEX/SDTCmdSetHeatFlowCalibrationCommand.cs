@@ -37,7 +37,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             }
             SDTCmdGetHeatFlowCalibrationResponse cal = response as SDTCmdGetHeatFlowCalibrationResponse;
 
-            ListOfCalibrationPoints = cal.ListOfCalibrationPoints;
+            ListOfCalibrationPoints = cal.ListOfCalibrationPoints.Clone() as List<MercuryHeatFlowCalibrationPoint>;
             GUID = response.GUID;
             TimeApplied = response.TimeApplied;
         }

@@ -33,7 +33,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 throw new ArgumentException("WRONG CALIBRATION PASSED TO DSCCMDSETTEMPERATURECALIBRATION COMMAND!");
             }
             SDTCmdGetDualDeltaTCalibrationResponse cal = response as SDTCmdGetDualDeltaTCalibrationResponse;
-            DualDeltaTList = cal.DualDeltaTList;
+            DualDeltaTList = cal.DualDeltaTList.Clone() as List<SDTDualDeltaTPoints>;
             GUID = response.GUID;
             TimeApplied = ((ISupportTimeApplied)response).TimeApplied;
         }

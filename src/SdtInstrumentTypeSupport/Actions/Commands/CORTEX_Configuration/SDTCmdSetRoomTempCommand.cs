@@ -68,6 +68,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
             SDTCmdSetRoomTempCommand casted = o as SDTCmdSetRoomTempCommand;
             CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            this.GUID = casted.GUID;
             this.CorrectTemperature = casted.CorrectTemperature;
             this.TimeApplied = casted.TimeApplied;
         }

@@ -26,7 +26,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 throw new ArgumentException(@"WRONG CALIBRATION PASSED TO DSCCMDSETTEMPERATURECALIBRATION COMMAND!");
 
             SDTCmdGetTemperatureCalibrationResponse tempResponse = response as SDTCmdGetTemperatureCalibrationResponse;
-            TemperatureTableList = tempResponse.TemperatureTableList;
+            TemperatureTableList = tempResponse.TemperatureTableList.Clone() as List<SDTTemperatureOffsetTable>;
             NumberOfPoints = tempResponse.NumberOfPoints;
             GUID = response.GUID;
             TimeApplied = ((ISupportTimeApplied)response).TimeApplied;

@@ -74,7 +74,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             if ( response is SDTCmdGetDualWeightCalibrationResponse )
             {
                 SDTCmdGetDualWeightCalibrationResponse cmdResponse = ( response as SDTCmdGetDualWeightCalibrationResponse );
-                DualWeightList = cmdResponse.DualWeightList;
+                DualWeightList = cmdResponse.DualWeightList.Clone() as List<SDTDualWeightPoints>;
                 GUID = response.GUID;
                 TimeApplied = ( (ISupportTimeApplied)response ).TimeApplied;
             }

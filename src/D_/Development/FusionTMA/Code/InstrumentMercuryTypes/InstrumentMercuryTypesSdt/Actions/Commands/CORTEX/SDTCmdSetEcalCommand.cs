@@ -69,6 +69,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             CheckParameter.ForNull(o, "SDTCmdSetEcalCommand.CopyFrom");
             var c = o as SDTCmdSetEcalCommand;
             CheckParameter.ForAsFailure(c, "c");
+            GUID = c.GUID;
             ReferenceTemperatureOffset = c.ReferenceTemperatureOffset;
             DeltaTOffset = c.DeltaTOffset;
             FurnaceTemperatureOffset = c.FurnaceTemperatureOffset;

@@ -71,7 +71,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             if ( response is SDTCmdGetKCellCalibrationResponse )
             {
                 SDTCmdGetKCellCalibrationResponse cmdResponse = ( response as SDTCmdGetKCellCalibrationResponse );
-                TemperatureTableList = cmdResponse.TemperatureTableList;
+                TemperatureTableList = cmdResponse.TemperatureTableList.Clone() as List<SdtEnthalpyTable>;
                 GUID = response.GUID;
                 TimeApplied = ( (ISupportTimeApplied)response ).TimeApplied;
             }
