@@ -188,29 +188,32 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
             Assert.Equal(Write(set, 1).Length + 8, Write(set).Length);
         }
 
-        public static TheoryData<Func<IMercuryCalibration>, Func<object, ICollection>> TablesWithGuidCheck => new TheoryData<Func<IMercuryCalibration>, Func<object, ICollection>>
+        // Each table's response, its table and the values a row holds
+        public static TheoryData<Func<IMercuryCalibration>, Func<object, ICollection>, int> TablesWithGuidCheck => new TheoryData<Func<IMercuryCalibration>, Func<object, ICollection>, int>
         {
-            { () => new SDTCmdGetDeltaTBaselineCalibrationResponse(), r => ((SDTCmdGetDeltaTBaselineCalibrationResponse)r).CalPoints },
-            { () => new SDTCmdGetDualWeightCalibrationResponse(), r => ((SDTCmdGetDualWeightCalibrationResponse)r).DualWeightList },
-            { () => new SDTCmdGetKCellCalibrationResponse(), r => ((SDTCmdGetKCellCalibrationResponse)r).TemperatureTableList },
-            { () => new SDTCmdGetDualDeltaTCalibrationResponse(), r => ((SDTCmdGetDualDeltaTCalibrationResponse)r).DualDeltaTList },
-            { () => new SDTCmdGetRevHeatCapacityCalibrationResponse(), r => ((SDTCmdGetRevHeatCapacityCalibrationResponse)r).RevHeatCapacityTable },
-            { () => new SDTCmdGetTemperatureCalibrationResponse(), r => ((SDTCmdGetTemperatureCalibrationResponse)r).TemperatureTableList },
+            { () => new SDTCmdGetDeltaTBaselineCalibrationResponse(), r => ((SDTCmdGetDeltaTBaselineCalibrationResponse)r).CalPoints, 2 },
+            { () => new SDTCmdGetDualWeightCalibrationResponse(), r => ((SDTCmdGetDualWeightCalibrationResponse)r).DualWeightList, 3 },
+            { () => new SDTCmdGetKCellCalibrationResponse(), r => ((SDTCmdGetKCellCalibrationResponse)r).TemperatureTableList, 2 },
+            { () => new SDTCmdGetDualDeltaTCalibrationResponse(), r => ((SDTCmdGetDualDeltaTCalibrationResponse)r).DualDeltaTList, 3 },
+            { () => new SDTCmdGetRevHeatCapacityCalibrationResponse(), r => ((SDTCmdGetRevHeatCapacityCalibrationResponse)r).RevHeatCapacityTable, 2 },
+            { () => new SDTCmdGetTemperatureCalibrationResponse(), r => ((SDTCmdGetTemperatureCalibrationResponse)r).TemperatureTableList, 2 },
         };
 
         [Theory, MemberData(nameof(TablesWithGuidCheck))]
-        public void AnUnprogrammedOrEmptyGuidAnswerReadsAsNoCalibration(Func<IMercuryCalibration> make, Func<object, ICollection> table)
+        public void AnUnprogrammedOrEmptyGuidAnswerReadsAsNoCalibration(Func<IMercuryCalibration> make, Func<object, ICollection> table, int valuesPerRow)
         {
             byte[] emptyGuidThenTable = Calibration(Guid.Empty, 2, Values(6));
             foreach (byte[] answer in new[] { new byte[0], emptyGuidThenTable })
             {
+                // a response read before holds an earlier calibration
                 IMercuryCalibration response = make();
-                response.GUID = Guid.NewGuid();
+                ((MercuryResponse)response).ReadFromBinary(Reader(Calibration(Guid.NewGuid(), 2, Values(2 * valuesPerRow))), InstrumentVersion);
                 BinaryReader reader = Reader(answer);
                 ((MercuryResponse)response).ReadFromBinary(reader, InstrumentVersion);
                 Assert.Equal(Guid.Empty, response.GUID);
                 Assert.Empty(table(response));
                 Assert.Equal(Math.Min(16, answer.Length), reader.BaseStream.Position);
+                Assert.Equal(Write((MercuryResponse)make()), Write((MercuryResponse)response));
             }
         }
     }

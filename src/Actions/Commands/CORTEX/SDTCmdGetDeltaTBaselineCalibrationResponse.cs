@@ -30,6 +30,8 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void ReadFromBinary(BinaryReader reader, Int32 instrumentVersion)
         {
             CalPoints.Clear();
+            this.NumberofPoints = 0;
+            this.TimeApplied = default(DateTime);
             base.ReadFromBinary(reader, instrumentVersion);
 
             // handle scenario where EEPROM is not programmed yet

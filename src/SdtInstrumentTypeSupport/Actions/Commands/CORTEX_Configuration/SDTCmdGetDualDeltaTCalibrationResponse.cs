@@ -34,6 +34,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
             DualDeltaTList.Clear();
+            this.TimeApplied = default(DateTime);
 
             base.ReadFromBinary(reader, instrumentVersion);
 

@@ -33,6 +33,8 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         {
             base.ReadFromBinary(reader, instrumentVersion);
             RevHeatCapacityTable.Clear();
+            this.RevHeatCapacityTableRows = 0;
+            this.TimeApplied = default(DateTime);
 
             if (reader.BaseStream.Length == 0)
             {

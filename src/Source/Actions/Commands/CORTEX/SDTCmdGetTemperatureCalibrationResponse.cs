@@ -47,6 +47,8 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         {
             // clear out old data
             TemperatureTableList.Clear();
+            NumberOfPoints = 0;
+            TimeApplied = default(DateTime);
 
             // Read In the command bytes
             base.ReadFromBinary(reader, instrumentVersion);

@@ -32,6 +32,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
             TemperatureTableList.Clear(); // MAKE SURE WE ARE STARTING OFF BLANK
+            TimeApplied = default(DateTime);
             base.ReadFromBinary(reader, instrumentVersion);
 
             if ( reader.BaseStream.Length == 0 )
