@@ -11,6 +11,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
         public void TestModesTestTypesAndPanTypeNames()
         {
             Assert.Equal(new[] { "Standard", "Calibration", "Modulated", "Hi-Res" }, SdtTestModes.GetModeList(ApplicationUserLevel.Expert).Select(m => m.Value));
+            Assert.Equal(new[] { "Standard", "Calibration", "Modulated", "Hi-Res", "Mfg" }, SdtTestModes.GetModeList(ApplicationUserLevel.LocalAdministrator).Select(m => m.Value));
             Assert.Equal("Hi-Res", SdtTestModes.GetModeName(MercuryTestMode.HiRes));
 
             var standard = SdtTestTypes.GetFilteredList(MercuryTestMode.Standard, ApplicationUserLevel.Expert);
@@ -18,6 +19,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
             Assert.Equal((MercuryProcedureType.DynamicRamp, "Ramp"), (standard[1].Key, standard[1].Value));
             Assert.Equal(SdtTestTypes.GetAllTypes().Count, SdtTestTypes.GetAllTypes().Select(t => t.Key).Distinct().Count());
             Assert.Equal("Reversing Heat Capacity Calibration", SdtTestTypes.GetName(MercuryProcedureType.HeatCapacityCalibration));
+            Assert.All(SdtTestTypes.GetFilteredList(MercuryTestMode.Modulated, ApplicationUserLevel.Expert), t => Assert.Equal(t.Value, SdtTestTypes.GetName(t.Key)));
 
             SdtPanTypes.SdtPanTypeList.Add(new MercuryPanType { PanType = MercuryPanTypesEnum.Alternative, UserDescription = "Alumina 90 uL" });
             Assert.Equal("Alumina 90 uL", SdtPanTypes.GetName(MercuryPanTypesEnum.Alternative));
@@ -35,7 +37,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
         {
             var modes = SdtTestModes.GetModeList(level);
             Assert.Equal(service, modes.Any(m => m.Key == MercuryTestMode.Mfg));
-            Assert.Equal(!service, modes.Any(m => m.Key == MercuryTestMode.HiRes));
+            Assert.Contains(modes, m => m.Key == MercuryTestMode.HiRes);
 
             var noModes = SdtTestTypes.GetFilteredList(MercuryTestMode.NoModes, level);
             Assert.Equal(SdtTestTypes.TestTypeNoModes.Concat(service ? SdtTestTypes.TestTypeMfgList : Enumerable.Empty<System.Collections.Generic.KeyValuePair<MercuryProcedureType, string>>()), noModes);
@@ -45,7 +47,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Tests
         [Fact]
         public void AnUnknownTypeNameIsEmptyAndAnUnknownModeNameNull()
         {
-            Assert.Equal("", SdtTestTypes.GetName(MercuryProcedureType.ModulatedSimplified));
+            Assert.Equal("", SdtTestTypes.GetName((MercuryProcedureType)99));
             Assert.Null(SdtTestModes.GetModeName(MercuryTestMode.DualSample));
         }
     }

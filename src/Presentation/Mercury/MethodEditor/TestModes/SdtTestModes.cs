@@ -22,6 +22,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt
             new KeyValuePair<MercuryTestMode, string>(MercuryTestMode.Standard, Resources.Standard),
             new KeyValuePair<MercuryTestMode, string>(MercuryTestMode.Calibration, Resources.Calibration),
             new KeyValuePair<MercuryTestMode, string>(MercuryTestMode.Modulated, Resources.Modulated),
+            new KeyValuePair<MercuryTestMode, string>(MercuryTestMode.HiRes, Resources.HiRes),
             new KeyValuePair<MercuryTestMode, string>(MercuryTestMode.Mfg, "Mfg")
         };
 

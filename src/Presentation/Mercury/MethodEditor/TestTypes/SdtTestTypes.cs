@@ -63,6 +63,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.TemperatureCalibrationTransform, Resources.TemperatureCalibrationTransform),
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.CellConstantCalibration, Resources.CellConstantCalibration),
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.HeatCapacityCalibration, Resources.HeatCapCalRev_CalName),
+            new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.ModulatedSimplified, Resources.Custom),
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.ModulatedDSCConventional, Resources.ModulatedDSC),
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.ModulatedDSCQuasiIso, Resources.ModulatedDSCQuasiIso),
             new KeyValuePair<MercuryProcedureType, string>(MercuryProcedureType.ModulatedHiResTGA, Resources.ModulatedHiResTGA),
