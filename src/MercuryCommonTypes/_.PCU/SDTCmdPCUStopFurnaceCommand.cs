@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.PCU
 
         public override string ToString()
         {
-            return "SDTCmdStopFurnaceCommand";
+            return "SDTCmdPCUStopFurnaceCommand";
         }
 
         public override object Clone()
