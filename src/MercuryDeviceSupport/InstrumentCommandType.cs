@@ -9,13 +9,6 @@ namespace CalroVex.MercuryDeviceSupport
         UnknownCommand = 0,
         GET = 1,
         SET = 2,
-        GetValue = GET,
-        GetCommand = GET,
-        MercuryGetCommand = GET,
-        MERCURY_READ_ONLY_COMMAND = GET,
-        WriteValue = SET,
-        MercurySetCommand = SET,
-        MERCURY_WRITE_ONLY_COMMAND = SET,
 
         _eCmdSDTTransducerGetFurnaceLifeParameters = 0x0300000C,
         _eCmdSDTTransducerGetRefPreWeighData = 0x03000013,

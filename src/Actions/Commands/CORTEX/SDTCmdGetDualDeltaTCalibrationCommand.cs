@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdGetDualDeltaTCalibrationCommand()
             : base(50331665u,
-            InstrumentCommandType.GetValue,
+            InstrumentCommandType.GET,
             "SDTCmdGetDualDeltaTCalibrationCommand")
         {
         }

@@ -5,7 +5,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 {
     public class SDTCmdGetDualWeightCalibrationCommand : MercuryCommand
     {
-        public SDTCmdGetDualWeightCalibrationCommand() : base( (uint)CommandCodes.SDTCmdGetDualWeightCalibrationCommand, InstrumentCommandType.MercuryGetCommand, "SDTCmdGetDualWeightCalibrationCommand" )
+        public SDTCmdGetDualWeightCalibrationCommand() : base( (uint)CommandCodes.SDTCmdGetDualWeightCalibrationCommand, InstrumentCommandType.GET, "SDTCmdGetDualWeightCalibrationCommand" )
         {
         }
 

@@ -5,7 +5,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 {
     public class SDTCmdGetEcalCommand : MercuryCommand
     {
-        public SDTCmdGetEcalCommand() : base( (uint)CommandCodes.SDTCmdGetEcalCommand, InstrumentCommandType.MercuryGetCommand, "SDTCmdGetEcalCommand" )
+        public SDTCmdGetEcalCommand() : base( (uint)CommandCodes.SDTCmdGetEcalCommand, InstrumentCommandType.GET, "SDTCmdGetEcalCommand" )
         {
         }
 

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetExothermDownCommand : MercuryCommand
     {
         public SDTCmdGetExothermDownCommand()
-            : base( (uint)CommandCodes.SDTCmdGetExothermDownCommand, InstrumentCommandType.MercuryGetCommand, "SDTCmdGetExothermDownCommand")
+            : base( (uint)CommandCodes.SDTCmdGetExothermDownCommand, InstrumentCommandType.GET, "SDTCmdGetExothermDownCommand")
         {
         }
 

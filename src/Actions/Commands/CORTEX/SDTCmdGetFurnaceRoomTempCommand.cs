@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdGetFurnaceRoomTempCommand()
             : base(50343955u,
-            InstrumentCommandType.GetValue,
+            InstrumentCommandType.GET,
             "SDTCmdGetFurnaceRoomTempCommand")
         {
         }

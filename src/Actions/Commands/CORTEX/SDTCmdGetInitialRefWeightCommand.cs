@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdGetInitialRefWeightCommand()
             : base(50331663u,
-            InstrumentCommandType.GetValue,
+            InstrumentCommandType.GET,
             "SDTCmdGetInitialRefWeightCommand")
         {
         }

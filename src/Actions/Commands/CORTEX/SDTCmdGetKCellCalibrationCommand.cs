@@ -5,7 +5,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 {
     public class SDTCmdGetKCellCalibrationCommand : MercuryCommand
     {
-        public SDTCmdGetKCellCalibrationCommand() : base( (uint)CommandCodes.SDTCmdGetKCellCalibrationCommand, InstrumentCommandType.MercuryGetCommand, "SDTCmdGetKCellCalibrationCommand" )
+        public SDTCmdGetKCellCalibrationCommand() : base( (uint)CommandCodes.SDTCmdGetKCellCalibrationCommand, InstrumentCommandType.GET, "SDTCmdGetKCellCalibrationCommand" )
         {
         }
 

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdGetRevHeatCapacityCalibrationCommand()
             : base(50331662u,
-            InstrumentCommandType.GetValue,
+            InstrumentCommandType.GET,
             "SDTCmdGetRevHeatCapacityCalibrationCommand")
         {
         }

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdGetRoomTempCommand()
             : base(50331661u,
-            InstrumentCommandType.GetValue,
+            InstrumentCommandType.GET,
             "SDTCmdGetRoomTempCommand")
         {
         }

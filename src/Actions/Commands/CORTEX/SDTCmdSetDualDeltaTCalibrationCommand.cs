@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdSetDualDeltaTCalibrationCommand(IMercuryCalibration response = null)
                : base(50397201u,
-               InstrumentCommandType.WriteValue,
+               InstrumentCommandType.SET,
                "SDTCmdSetDualDeltaTCalibrationCommand")
         {
             if (response != null)

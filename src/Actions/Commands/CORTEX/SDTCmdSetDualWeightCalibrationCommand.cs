@@ -54,7 +54,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
         // CONSTRUCTORS
 
-        public SDTCmdSetDualWeightCalibrationCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetDualWeightCalibrationCommand, InstrumentCommandType.MercurySetCommand, "SDTCmdSetDualWeightCalibrationCommand" )
+        public SDTCmdSetDualWeightCalibrationCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetDualWeightCalibrationCommand, InstrumentCommandType.SET, "SDTCmdSetDualWeightCalibrationCommand" )
         {
             if ( response != null )
             {

@@ -15,7 +15,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
         // CONSTRUCTORS
 
-        public SDTCmdSetEcalCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetEcalCommand, InstrumentCommandType.MercurySetCommand, "SDTCmdSetEcalCommand" )
+        public SDTCmdSetEcalCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetEcalCommand, InstrumentCommandType.SET, "SDTCmdSetEcalCommand" )
         {
             if ( response != null )
             {

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdSetExothermDownCommand : MercuryCommand
     {
         public SDTCmdSetExothermDownCommand()
-            : base( (uint)CommandCodes.SDTCmdSetExothermDownCommand, InstrumentCommandType.MercurySetCommand, "SDTCmdSetExothermDownCommand" )
+            : base( (uint)CommandCodes.SDTCmdSetExothermDownCommand, InstrumentCommandType.SET, "SDTCmdSetExothermDownCommand" )
         {
             
         }

@@ -14,7 +14,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Object Initializer -- creates command based on callibration parameter
 
         public SDTCmdSetHeatFlowCalibrationCommand(IMercuryCalibration response = null)
-            : base((uint)UserCommands.SDT_CAL_SET_HEAT_FLOW, InstrumentCommandType.MERCURY_WRITE_ONLY_COMMAND, nameof(SDTCmdSetHeatFlowCalibrationCommand))
+            : base((uint)UserCommands.SDT_CAL_SET_HEAT_FLOW, InstrumentCommandType.SET, nameof(SDTCmdSetHeatFlowCalibrationCommand))
         {
             ListOfCalibrationPoints = new List<MercuryHeatFlowCalibrationPoint>();
             if (response != null)

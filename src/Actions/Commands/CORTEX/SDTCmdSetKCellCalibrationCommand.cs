@@ -51,7 +51,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
         // CONSTRUCTORS
 
-        public SDTCmdSetKCellCalibrationCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetKCellCalibrationCommand, InstrumentCommandType.MercurySetCommand, "SDTCmdSetKCellCalibrationCommand" )
+        public SDTCmdSetKCellCalibrationCommand( IMercuryCalibration response = null ) : base( (uint)CommandCodes.SDTCmdSetKCellCalibrationCommand, InstrumentCommandType.SET, "SDTCmdSetKCellCalibrationCommand" )
         {
             if ( response != null )
             {

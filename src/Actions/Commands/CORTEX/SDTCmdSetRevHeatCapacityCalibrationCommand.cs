@@ -11,7 +11,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdSetRevHeatCapacityCalibrationCommand(IMercuryCalibration response = null)
                : base(50397198u,
-               InstrumentCommandType.WriteValue,
+               InstrumentCommandType.SET,
                "SDTCmdSetRevHeatCapacityCalibrationCommand")
         {
             if (response != null)

@@ -10,7 +10,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdSetRoomTempCommand(IMercuryCalibration response = null)
              : base(50397197u,
-             InstrumentCommandType.WriteValue,
+             InstrumentCommandType.SET,
              "SDTCmdSetRoomTempCommand")
         {
             if (response != null)

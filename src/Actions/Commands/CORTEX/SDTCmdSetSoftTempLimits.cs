@@ -10,7 +10,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     {
         public SDTCmdSetSoftTempLimits()
                : base(50397202u,
-               InstrumentCommandType.WriteValue,
+               InstrumentCommandType.SET,
                "SDTCmdSetSoftTempLimits")
         {
         }
