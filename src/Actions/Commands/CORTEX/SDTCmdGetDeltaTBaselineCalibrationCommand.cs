@@ -8,7 +8,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Default Constructor -- creates default settings
 
         public SDTCmdGetDeltaTBaselineCalibrationCommand()
-            : base((uint)UserCommands.SDT_CAL_GET_DELTA_T_BL, InstrumentCommandType.GET, nameof(SDTCmdGetDeltaTBaselineCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_GET_DELTA_T_BL, InstrumentCommandType.GET, nameof(SDTCmdGetDeltaTBaselineCalibrationCommand))
         {
         }
 

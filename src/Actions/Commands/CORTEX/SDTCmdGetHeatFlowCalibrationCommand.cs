@@ -8,7 +8,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Default Constructor -- creates default settings
 
         public SDTCmdGetHeatFlowCalibrationCommand()
-            : base((uint)UserCommands.SDT_CAL_GET_HEAT_FLOW, InstrumentCommandType.GET, nameof(SDTCmdGetHeatFlowCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_GET_HEAT_FLOW, InstrumentCommandType.GET, nameof(SDTCmdGetHeatFlowCalibrationCommand))
         {
         }
 

@@ -8,7 +8,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Default Constructor -- creates default settings
 
         public SDTCmdGetWeightCalibrationCommand()
-            : base((uint)UserCommands.SDT_CAL_GET_WEIGHT, InstrumentCommandType.GET, nameof(SDTCmdGetWeightCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_GET_WEIGHT, InstrumentCommandType.GET, nameof(SDTCmdGetWeightCalibrationCommand))
         {
         }
 

@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdIsHiResEnabledCommand : MercuryCommand
     {
         public SDTCmdIsHiResEnabledCommand()
-            : base((uint)UserCommands.SDT_IS_HI_RES_ENABLED, InstrumentCommandType.GET, nameof(SDTCmdIsHiResEnabledCommand))
+            : base((uint)CommandCodes.SDT_IS_HI_RES_ENABLED, InstrumentCommandType.GET, nameof(SDTCmdIsHiResEnabledCommand))
         { }
 
         public override string ToString()

@@ -15,7 +15,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Object Initializer -- creates command based on callibration parameter
 
         public SDTCmdSetDeltaTBaselineCalibrationCommand(IMercuryCalibration response = null)
-            : base((uint)UserCommands.SDT_CAL_SET_DELTA_T_BL, InstrumentCommandType.SET, nameof(SDTCmdSetDeltaTBaselineCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_SET_DELTA_T_BL, InstrumentCommandType.SET, nameof(SDTCmdSetDeltaTBaselineCalibrationCommand))
         {
             CalPoints = new List<byte>();
 

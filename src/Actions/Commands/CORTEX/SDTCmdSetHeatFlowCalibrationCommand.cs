@@ -14,7 +14,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Object Initializer -- creates command based on callibration parameter
 
         public SDTCmdSetHeatFlowCalibrationCommand(IMercuryCalibration response = null)
-            : base((uint)UserCommands.SDT_CAL_SET_HEAT_FLOW, InstrumentCommandType.SET, nameof(SDTCmdSetHeatFlowCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_SET_HEAT_FLOW, InstrumentCommandType.SET, nameof(SDTCmdSetHeatFlowCalibrationCommand))
         {
             ListOfCalibrationPoints = new List<MercuryHeatFlowCalibrationPoint>();
             if (response != null)

@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         // Object Initializer -- creates command based on callibration parameter
 
         public SDTCmdSetWeightCalibrationCommand(IMercuryCalibration response = null)
-            : base((uint)UserCommands.SDT_CAL_SET_WEIGHT, InstrumentCommandType.SET, nameof(SDTCmdSetWeightCalibrationCommand))
+            : base((uint)CommandCodes.SDT_CAL_SET_WEIGHT, InstrumentCommandType.SET, nameof(SDTCmdSetWeightCalibrationCommand))
         {
             if (response != null)
             {

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.PCU
     public class SDTCmdPCUCloseFurnaceCommand : MercuryCommand
     {
         public SDTCmdPCUCloseFurnaceCommand()
-            : base((Int32)InstrumentCommandType._eCmdSDTPCUCloseFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUCloseFurnaceCommand")
+            : base((uint)CommandCodes._eCmdSDTPCUCloseFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUCloseFurnaceCommand")
         { }
 
         public override string ToString()

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.PCU
     public class SDTCmdPCUOpenFurnaceCommand : MercuryCommand
     {
         public SDTCmdPCUOpenFurnaceCommand()       
-            : base((Int32)InstrumentCommandType._eCmdSDTPCUOpenFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUOpenFurnaceCommand")
+            : base((uint)CommandCodes._eCmdSDTPCUOpenFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUOpenFurnaceCommand")
         { }
 
         public override string ToString()

@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.PCU
     public class SDTCmdPCUStopFurnaceCommand : MercuryCommand
     {
         public SDTCmdPCUStopFurnaceCommand()       
-            : base((Int32)InstrumentCommandType._eCmdSDTPCUStopFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUStopFurnaceCommand")
+            : base((uint)CommandCodes._eCmdSDTPCUStopFurnace, InstrumentCommandType.UnknownCommand, "SDTCmdPCUStopFurnaceCommand")
         { }
 
         public override string ToString()

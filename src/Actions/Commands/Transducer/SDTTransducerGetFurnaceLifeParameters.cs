@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
     public class SDTTransducerGetFurnaceLifeParameters : MercuryCommand
     {
         public SDTTransducerGetFurnaceLifeParameters() 
-            : base((int)InstrumentCommandType._eCmdSDTTransducerGetFurnaceLifeParameters, InstrumentCommandType.GET, "SDTTransducerGetFurnaceLifeParameters")
+            : base((uint)CommandCodes._eCmdSDTTransducerGetFurnaceLifeParameters, InstrumentCommandType.GET, "SDTTransducerGetFurnaceLifeParameters")
         { }
 
         public override string ToString()

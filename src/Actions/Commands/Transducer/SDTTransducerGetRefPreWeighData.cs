@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
     public class SDTTransducerGetRefPreWeighData : MercuryCommand
     {
         public SDTTransducerGetRefPreWeighData() 
-            : base((Int32)InstrumentCommandType._eCmdSDTTransducerGetRefPreWeighData, InstrumentCommandType.GET, "SDTTransducerGetRefPreWeighData")
+            : base((uint)CommandCodes._eCmdSDTTransducerGetRefPreWeighData, InstrumentCommandType.GET, "SDTTransducerGetRefPreWeighData")
         { }
 
         public override string ToString()

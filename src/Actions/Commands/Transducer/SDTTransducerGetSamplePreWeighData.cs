@@ -7,7 +7,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
     public class SDTTransducerGetSamplePreWeighData : MercuryCommand
     {
         public SDTTransducerGetSamplePreWeighData() 
-            : base((Int32)InstrumentCommandType._eCmdSDTTransducerGetSamplePreWeighData, InstrumentCommandType.GET, "SDTTransducerGetSamplePreWeighData")
+            : base((uint)CommandCodes._eCmdSDTTransducerGetSamplePreWeighData, InstrumentCommandType.GET, "SDTTransducerGetSamplePreWeighData")
         { }
 
         public override string ToString()

@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         public List<uint> PansToPreWeigh { get; set; }
 
         public SDTTransducerSelectTrayLocationForPreweighCommand()
-            : base((int)InstrumentCommandType._eCmdSDTTransducerSelectTrayLocationForPreweigh, InstrumentCommandType.UnknownCommand)
+            : base((uint)CommandCodes._eCmdSDTTransducerSelectTrayLocationForPreweigh, InstrumentCommandType.UnknownCommand)
         {
             PansToPreWeigh = new List<uint>();
         }

@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         public List<uint> PansToTare { get; set; }
 
         public SDTTransducerSelectTrayLocationForTareCommand()
-            : base((int)InstrumentCommandType._eCmdSDTTransducerSelectTrayLocationForTare, InstrumentCommandType.UnknownCommand)
+            : base((uint)CommandCodes._eCmdSDTTransducerSelectTrayLocationForTare, InstrumentCommandType.UnknownCommand)
         {
             PansToTare = new List<uint>();
         }

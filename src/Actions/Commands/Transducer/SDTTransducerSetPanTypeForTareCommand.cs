@@ -12,7 +12,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         public MercuryPanTypesEnum PanType { get; set; }
 
         public SDTTransducerSetPanTypeForTareCommand()
-            : base((int)InstrumentCommandType._eCmdSDTTransducerSelectTrayPanType, InstrumentCommandType.UnknownCommand) { }
+            : base((uint)CommandCodes._eCmdSDTTransducerSelectTrayPanType, InstrumentCommandType.UnknownCommand) { }
 
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {

@@ -13,7 +13,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         public MercurySensorLocation SensorLocation { get; set; }
 
         public SDTTransducerSetTrayLocationTareTypeCommand()
-            : base((int)InstrumentCommandType._eCmdSDTTransducerSelectTrayTareType, InstrumentCommandType.UnknownCommand) { }
+            : base((uint)CommandCodes._eCmdSDTTransducerSelectTrayTareType, InstrumentCommandType.UnknownCommand) { }
 
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {

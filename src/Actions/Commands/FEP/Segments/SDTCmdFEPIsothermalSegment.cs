@@ -38,7 +38,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.FEP.Segments
         }
 
         public SDTCmdFEPIsothermalSegment()
-            : base((uint)InstrumentCommandType._eCmdTMAIsothermalSegment)
+            : base((uint)CommandCodes._eCmdTMAIsothermalSegment)
         {
             Name = "SDTCmdFEPIsothermalSegment";
             UserName = Resources.Isothermal;
