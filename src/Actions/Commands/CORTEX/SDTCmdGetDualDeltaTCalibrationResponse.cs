@@ -60,7 +60,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
                 DualDeltaTList.Add(point);
             }
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 DateTime time = DateTime.FromBinary(reader.ReadInt64());
                 this.TimeApplied = time;
@@ -80,7 +80,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                     writer.Write(item.ReferenceDeltaT);
                 }
             }
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -57,7 +57,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                         DualWeightList.Add( row );
                     }
 
-                    if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+                    if (instrumentVersion >= MercuryCommunication_v2.kVersion)
                     {
                         TimeApplied = DateTime.FromBinary(reader.ReadInt64());
                     }
@@ -81,7 +81,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 }
             }
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

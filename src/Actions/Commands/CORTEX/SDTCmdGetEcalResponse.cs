@@ -34,7 +34,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             DeltaTOffset = reader.ReadSingle();
             FurnaceTemperatureOffset = reader.ReadSingle();
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 TimeApplied = DateTime.FromBinary(reader.ReadInt64());
             }
@@ -49,7 +49,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             writer.Write( DeltaTOffset );
             writer.Write( FurnaceTemperatureOffset );
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write( TimeApplied.ToBinary() );
             }

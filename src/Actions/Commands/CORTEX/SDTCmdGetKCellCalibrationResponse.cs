@@ -54,7 +54,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                         TemperatureTableList.Add( row );
                     }
 
-                    if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+                    if (instrumentVersion >= MercuryCommunication_v2.kVersion)
                     {
                         TimeApplied = DateTime.FromBinary(reader.ReadInt64());
                     }
@@ -77,7 +77,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 }
             }
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -55,7 +55,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 hcv.Cp = reader.ReadSingle();
                 this.RevHeatCapacityTable.Add(hcv);
             }
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 DateTime time = DateTime.FromBinary(reader.ReadInt64());
                 this.TimeApplied = time;
@@ -73,7 +73,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 writer.Write(hcv.Temp);
                 writer.Write(hcv.Cp);
             }
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -33,7 +33,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             GUID = new Guid(reader.ReadBytes(16));
             CorrectTemperature = reader.ReadSingle();
             MeasuredTemperature = reader.ReadSingle();
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 DateTime time = DateTime.FromBinary(reader.ReadInt64());
                 this.TimeApplied = time;
@@ -46,7 +46,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             writer.Write(GUID.ToByteArray()); // binary length = 16            
             writer.Write(CorrectTemperature);
             writer.Write(MeasuredTemperature);
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

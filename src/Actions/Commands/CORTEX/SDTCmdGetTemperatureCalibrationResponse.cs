@@ -76,7 +76,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 TemperatureTableList.Add(tempTable);
             }
 
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 DateTime time = DateTime.FromBinary(reader.ReadInt64());
                 TimeApplied = time;
@@ -99,7 +99,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 }
             }
 
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

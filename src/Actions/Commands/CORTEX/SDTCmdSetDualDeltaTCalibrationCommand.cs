@@ -65,7 +65,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                     writer.Write(item.ReferenceDeltaT);
                 }
             }
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -55,7 +55,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             writer.Write(DeltaTOffset);
             writer.Write(FurnaceTemperatureOffset);
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -95,7 +95,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 }
             }
 
-            if (instrumentVersion >= (int)CommonMercuryInstrumentVersionTypes.Version2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -55,7 +55,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             writer.Write(GUID.ToByteArray());
             writer.Write(this.RevHeatCapacityTableRows);
             writer.Write(this.RevHeatCapacityTable.ToArray());
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

@@ -48,7 +48,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             base.WriteToBinary(writer, instrumentVersion);
             writer.Write(GUID.ToByteArray());
             writer.Write(this.CorrectTemperature);
-            if (instrumentVersion >= 2)
+            if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
                 writer.Write(TimeApplied.ToBinary());
             }

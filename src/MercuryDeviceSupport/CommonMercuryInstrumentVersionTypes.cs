@@ -1,7 +1,0 @@
-namespace CalroVex.MercuryDeviceSupport
-{
-    public enum CommonMercuryInstrumentVersionTypes
-    {
-        Version2 = 2,
-    }
-}
