@@ -18,7 +18,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         /// Initializes the instance.
         /// </summary>
         public SDTTransducerPreWeighDataStatus()
-            : base(50466830u, "SDTTransducerPreWeighDataStatus")
+            : base(0x0302100Eu, "SDTTransducerPreWeighDataStatus")
         {
         }
 

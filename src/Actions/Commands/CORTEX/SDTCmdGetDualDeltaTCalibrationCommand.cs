@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetDualDeltaTCalibrationCommand : MercuryCommand
     {
         public SDTCmdGetDualDeltaTCalibrationCommand()
-            : base(50331665u,
+            : base(0x03000011u,
             InstrumentCommandType.GET,
             "SDTCmdGetDualDeltaTCalibrationCommand")
         {

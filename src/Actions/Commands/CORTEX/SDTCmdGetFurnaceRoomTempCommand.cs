@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetFurnaceRoomTempCommand : MercuryCommand
     {
         public SDTCmdGetFurnaceRoomTempCommand()
-            : base(50343955u,
+            : base(0x03003013u,
             InstrumentCommandType.GET,
             "SDTCmdGetFurnaceRoomTempCommand")
         {

@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetInitialRefWeightCommand : MercuryCommand
     {
         public SDTCmdGetInitialRefWeightCommand()
-            : base(50331663u,
+            : base(0x0300000Fu,
             InstrumentCommandType.GET,
             "SDTCmdGetInitialRefWeightCommand")
         {

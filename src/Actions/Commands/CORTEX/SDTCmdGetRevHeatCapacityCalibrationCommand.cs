@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetRevHeatCapacityCalibrationCommand : MercuryCommand
     {
         public SDTCmdGetRevHeatCapacityCalibrationCommand()
-            : base(50331662u,
+            : base(0x0300000Eu,
             InstrumentCommandType.GET,
             "SDTCmdGetRevHeatCapacityCalibrationCommand")
         {

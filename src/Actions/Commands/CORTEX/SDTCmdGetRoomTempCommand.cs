@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetRoomTempCommand : MercuryCommand
     {
         public SDTCmdGetRoomTempCommand()
-            : base(50331661u,
+            : base(0x0300000Du,
             InstrumentCommandType.GET,
             "SDTCmdGetRoomTempCommand")
         {

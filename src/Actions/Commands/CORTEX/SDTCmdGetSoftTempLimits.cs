@@ -6,7 +6,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetSoftTempLimits : MercuryCommand
     {
         public SDTCmdGetSoftTempLimits()
-            : base(50343956u,
+            : base(0x03003014u,
             InstrumentCommandType.GET,
             "SDTCmdGetSoftTempLimits")
         {

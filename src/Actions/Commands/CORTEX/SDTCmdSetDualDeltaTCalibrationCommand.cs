@@ -11,7 +11,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdSetDualDeltaTCalibrationCommand : MercuryCommand, IMercuryCalibrationCommand, ISupportTimeApplied
     {
         public SDTCmdSetDualDeltaTCalibrationCommand(IMercuryCalibration response = null)
-               : base(50397201u,
+               : base(0x03010011u,
                InstrumentCommandType.SET,
                "SDTCmdSetDualDeltaTCalibrationCommand")
         {

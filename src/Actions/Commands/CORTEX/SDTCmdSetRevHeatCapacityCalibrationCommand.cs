@@ -10,7 +10,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdSetRevHeatCapacityCalibrationCommand : MercuryCommand, IMercuryCalibrationCommand, ISupportTimeApplied
     {
         public SDTCmdSetRevHeatCapacityCalibrationCommand(IMercuryCalibration response = null)
-               : base(50397198u,
+               : base(0x0301000Eu,
                InstrumentCommandType.SET,
                "SDTCmdSetRevHeatCapacityCalibrationCommand")
         {

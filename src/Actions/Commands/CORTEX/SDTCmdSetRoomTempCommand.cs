@@ -9,7 +9,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdSetRoomTempCommand : MercuryCommand, IMercuryCalibrationCommand, ISupportTimeApplied
     {
         public SDTCmdSetRoomTempCommand(IMercuryCalibration response = null)
-             : base(50397197u,
+             : base(0x0301000Du,
              InstrumentCommandType.SET,
              "SDTCmdSetRoomTempCommand")
         {

@@ -9,7 +9,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdSetSoftTempLimits : MercuryCommand
     {
         public SDTCmdSetSoftTempLimits()
-               : base(50397202u,
+               : base(0x03010012u,
                InstrumentCommandType.SET,
                "SDTCmdSetSoftTempLimits")
         {
