@@ -16,7 +16,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void ReadFromBinary( BinaryReader reader, int instrumentVersion )
         {
             base.ReadFromBinary(reader, instrumentVersion);
-            ExothermDirection = (MercuryExothermDirectionEnum)(int)reader.ReadUInt32();
+            ExothermDirection = (MercuryExothermDirectionEnum)reader.ReadUInt32();
         }
 
         public override string ToString()

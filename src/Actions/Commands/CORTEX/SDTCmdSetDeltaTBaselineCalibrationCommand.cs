@@ -38,10 +38,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             }
             SDTCmdGetDeltaTBaselineCalibrationResponse cal = response as SDTCmdGetDeltaTBaselineCalibrationResponse;
 
-            this.NumberofPoints = (cal as SDTCmdGetDeltaTBaselineCalibrationResponse).NumberofPoints;
+            this.NumberofPoints = cal.NumberofPoints;
 
             CalPoints = new List<byte>();
-            foreach (SdtDeltaTBaselineValues deltaT in (cal as SDTCmdGetDeltaTBaselineCalibrationResponse).CalPoints)
+            foreach (SdtDeltaTBaselineValues deltaT in cal.CalPoints)
             {
                 this.CalPoints.AddRange(BitConverter.GetBytes(deltaT.Temp));
                 this.CalPoints.AddRange(BitConverter.GetBytes(deltaT.Baseline));

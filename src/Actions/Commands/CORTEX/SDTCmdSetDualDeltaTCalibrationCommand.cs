@@ -35,7 +35,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             SDTCmdGetDualDeltaTCalibrationResponse cal = response as SDTCmdGetDualDeltaTCalibrationResponse;
             DualDeltaTList = cal.DualDeltaTList.Clone() as List<SDTDualDeltaTPoints>;
             GUID = response.GUID;
-            TimeApplied = ((ISupportTimeApplied)response).TimeApplied;
+            TimeApplied = response.TimeApplied;
         }
 
         #region IMercuryCalibrationCommand Members

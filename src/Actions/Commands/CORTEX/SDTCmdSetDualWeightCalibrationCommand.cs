@@ -76,7 +76,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 SDTCmdGetDualWeightCalibrationResponse cmdResponse = ( response as SDTCmdGetDualWeightCalibrationResponse );
                 DualWeightList = cmdResponse.DualWeightList.Clone() as List<SDTDualWeightPoints>;
                 GUID = response.GUID;
-                TimeApplied = ( (ISupportTimeApplied)response ).TimeApplied;
+                TimeApplied = response.TimeApplied;
             }
             else
             {
@@ -88,7 +88,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         {
             base.WriteToBinary(writer, instrumentVersion);
             writer.Write( GUID.ToByteArray() );
-            writer.Write( (Int32)DualWeightList.Count );
+            writer.Write( DualWeightList.Count );
             if ( DualWeightList.Count > 0 )
             {
                 foreach ( SDTDualWeightPoints row in DualWeightList )

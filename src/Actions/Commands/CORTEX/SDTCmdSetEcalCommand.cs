@@ -38,7 +38,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 DeltaTOffset = cmdResponse.DeltaTOffset;
                 FurnaceTemperatureOffset = cmdResponse.FurnaceTemperatureOffset;
                 GUID = Guid.NewGuid(); // RAMP REQUEST NEEDS THIS TO BE DIFFERENT FOR THE COMMAND QUEUE TO SEND IT.
-                TimeApplied = ( (ISupportTimeApplied)response ).TimeApplied;
+                TimeApplied = response.TimeApplied;
             }
             else
             {

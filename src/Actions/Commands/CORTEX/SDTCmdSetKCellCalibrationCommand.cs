@@ -73,7 +73,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 SDTCmdGetKCellCalibrationResponse cmdResponse = ( response as SDTCmdGetKCellCalibrationResponse );
                 TemperatureTableList = cmdResponse.TemperatureTableList.Clone() as List<SdtEnthalpyTable>;
                 GUID = response.GUID;
-                TimeApplied = ( (ISupportTimeApplied)response ).TimeApplied;
+                TimeApplied = response.TimeApplied;
             }
             else
             {

@@ -39,7 +39,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
                 this.RevHeatCapacityTable.AddRange(BitConverter.GetBytes(hcv.Cp));
             }
             GUID = response.GUID;
-            TimeApplied = ((ISupportTimeApplied)response).TimeApplied;
+            TimeApplied = response.TimeApplied;
         }
 
         #region IMercuryCalibrationCommand Members

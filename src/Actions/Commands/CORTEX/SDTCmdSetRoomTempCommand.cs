@@ -32,7 +32,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             SDTCmdGetRoomTempResponse cal = response as SDTCmdGetRoomTempResponse;
             this.CorrectTemperature = cal.CorrectTemperature;
             GUID = Guid.NewGuid();
-            TimeApplied = ((ISupportTimeApplied)response).TimeApplied;
+            TimeApplied = response.TimeApplied;
         }
 
         #region IMercuryCalibrationCommand Members

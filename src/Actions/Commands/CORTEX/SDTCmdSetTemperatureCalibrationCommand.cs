@@ -29,7 +29,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             TemperatureTableList = tempResponse.TemperatureTableList.Clone() as List<SDTTemperatureOffsetTable>;
             NumberOfPoints = tempResponse.NumberOfPoints;
             GUID = response.GUID;
-            TimeApplied = ((ISupportTimeApplied)response).TimeApplied;
+            TimeApplied = response.TimeApplied;
         }
 
         /// <summary>

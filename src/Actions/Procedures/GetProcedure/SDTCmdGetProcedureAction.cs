@@ -62,14 +62,14 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
-            (SetupSection as SDTSetupSectionData).ReadFromBinary(reader, instrumentVersion);
+            SetupSection.ReadFromBinary(reader, instrumentVersion);
             SignalSection.ReadFromBinary(reader, instrumentVersion);
             base.ReadFromBinary(reader, instrumentVersion);
         }
 
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {
-            (SetupSection as SDTSetupSectionData).WriteToBinary(writer, instrumentVersion);
+            SetupSection.WriteToBinary(writer, instrumentVersion);
             SignalSection.WriteToBinary(writer, instrumentVersion);
             base.WriteToBinary(writer, instrumentVersion);
         }
