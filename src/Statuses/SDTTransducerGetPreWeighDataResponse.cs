@@ -47,9 +47,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CheckParameter.ForNull(o, null);
+            CheckParameter.ForNull(o);
             var from = o as SDTTransducerGetPreWeighDataResponse;
-            CheckParameter.ForAsFailure(from, null);
+            CheckParameter.ForAsFailure(from);
             PreWeighData = from.PreWeighData.Clone() as SDTTransducerPreWeighDataStatus;
         }
 
@@ -57,7 +57,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         public override object Clone()
         {
             var retval = new SDTTransducerGetPreWeighDataResponse();
-            CheckParameter.ForMismatchedType(retval, this, null);
+            CheckParameter.ForMismatchedType(retval, this);
             retval.CopyFrom(this);
             return retval;
         }

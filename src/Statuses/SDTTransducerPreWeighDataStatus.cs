@@ -84,10 +84,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         {
             base.CopyFrom(o);
 
-            CheckParameter.ForNull(o, null);
+            CheckParameter.ForNull(o);
 
             var from = o as SDTTransducerPreWeighDataStatus;
-            CheckParameter.ForAsFailure(from, null);
+            CheckParameter.ForAsFailure(from);
 
             if (from.PreWeighItems != null)
             {

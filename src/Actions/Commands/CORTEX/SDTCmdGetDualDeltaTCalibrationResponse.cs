@@ -40,7 +40,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
             if (reader.BaseStream.Length == 0)
             {
-                GUID = System.Guid.Empty;
+                GUID = Guid.Empty;
                 return;
             }
             GUID = new Guid(reader.ReadBytes(16));
@@ -100,10 +100,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdGetDualDeltaTCalibrationResponse casted = o as SDTCmdGetDualDeltaTCalibrationResponse;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
 
             this.GUID = new Guid(casted.GUID.ToByteArray());
             this.DualDeltaTList = casted.DualDeltaTList.Clone() as List<SDTDualDeltaTPoints>;

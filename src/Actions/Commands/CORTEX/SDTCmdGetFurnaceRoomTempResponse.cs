@@ -48,10 +48,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdGetFurnaceRoomTempResponse casted = o as SDTCmdGetFurnaceRoomTempResponse;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.CorrectTemperature = casted.CorrectTemperature;
             this.GUID = casted.GUID;
             this.MeasuredTemperature = casted.MeasuredTemperature;

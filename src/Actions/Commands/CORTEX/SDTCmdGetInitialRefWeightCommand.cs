@@ -1,4 +1,5 @@
 using System;
+using CalroVex.CommonComponents.General;
 using CalroVex.MercuryDeviceSupport;
 
 namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
@@ -20,7 +21,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override object Clone()
         {
             SDTCmdGetInitialRefWeightCommand clone = new SDTCmdGetInitialRefWeightCommand();
-            CalroVex.CommonComponents.General.CheckParameter.ForMismatchedType(clone, this);
+            CheckParameter.ForMismatchedType(clone, this);
 
             clone.CopyFrom(this);
             return clone;

@@ -32,10 +32,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdGetInitialRefWeightResponse casted = o as SDTCmdGetInitialRefWeightResponse;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.Weight_mg = casted.Weight_mg;
         }
 

@@ -38,7 +38,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
             if (reader.BaseStream.Length == 0)
             {
-                GUID = System.Guid.Empty;
+                GUID = Guid.Empty;
                 return;
             }
             GUID = new Guid(reader.ReadBytes(16));
@@ -89,10 +89,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdGetRevHeatCapacityCalibrationResponse casted = o as SDTCmdGetRevHeatCapacityCalibrationResponse;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.GUID = casted.GUID;
             this.RevHeatCapacityTable = casted.RevHeatCapacityTable.Clone() as List<HeatCapacityValues>;
             this.RevHeatCapacityTableRows = casted.RevHeatCapacityTableRows;

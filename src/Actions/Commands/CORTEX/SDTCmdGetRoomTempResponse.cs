@@ -61,10 +61,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdGetRoomTempResponse casted = o as SDTCmdGetRoomTempResponse;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.CorrectTemperature = casted.CorrectTemperature;
             this.GUID = casted.GUID;
             this.MeasuredTemperature = casted.MeasuredTemperature;

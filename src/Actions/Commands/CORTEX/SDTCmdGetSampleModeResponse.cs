@@ -1,5 +1,6 @@
 using System.IO;
 using CalroVex.CommonComponents.General;
+using CalroVex.InstrumentSupport;
 using CalroVex.MercuryDeviceSupport;
 
 namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
@@ -11,12 +12,12 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
     public class SDTCmdGetSampleModeResponse : MercuryResponse
     {
 
-        public InstrumentSupport.SampleModeEnum Mode { get; set; }
+        public SampleModeEnum Mode { get; set; }
 
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
             base.ReadFromBinary(reader, instrumentVersion);
-            Mode = (InstrumentSupport.SampleModeEnum)reader.ReadUInt32();
+            Mode = (SampleModeEnum)reader.ReadUInt32();
         }
 
         public override string ToString()

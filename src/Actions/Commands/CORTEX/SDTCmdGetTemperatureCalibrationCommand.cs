@@ -1,3 +1,4 @@
+using CalroVex.CommonComponents.General;
 using CalroVex.MercuryDeviceSupport;
 
 namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
@@ -17,7 +18,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override object Clone()
         {
             SDTCmdGetTemperatureCalibrationCommand tmp = new SDTCmdGetTemperatureCalibrationCommand();
-            CommonComponents.General.CheckParameter.ForMismatchedType(tmp, this);
+            CheckParameter.ForMismatchedType(tmp, this);
             tmp.CopyFrom(this);
             return tmp;
         }

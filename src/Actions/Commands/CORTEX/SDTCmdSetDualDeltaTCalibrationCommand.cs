@@ -78,10 +78,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdSetDualDeltaTCalibrationCommand casted = o as SDTCmdSetDualDeltaTCalibrationCommand;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
 
             this.GUID = new Guid(casted.GUID.ToByteArray());
             this.DualDeltaTList.Clear();

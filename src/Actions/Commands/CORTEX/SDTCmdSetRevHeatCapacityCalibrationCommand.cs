@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using CalroVex.CommonComponents.General;
 using CalroVex.InstrumentSupport;
 
 using CalroVex.MercuryDeviceSupport;
@@ -68,10 +69,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdSetRevHeatCapacityCalibrationCommand casted = o as SDTCmdSetRevHeatCapacityCalibrationCommand;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.GUID = new Guid(casted.GUID.ToByteArray());
             this.RevHeatCapacityTable.Clear();
             this.RevHeatCapacityTable.AddRange(casted.RevHeatCapacityTable);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using CalroVex.CommonComponents.General;
 using CalroVex.InstrumentSupport;
 
 using CalroVex.MercuryDeviceSupport;
@@ -64,10 +65,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdSetRoomTempCommand casted = o as SDTCmdSetRoomTempCommand;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.GUID = casted.GUID;
             this.CorrectTemperature = casted.CorrectTemperature;
             this.TimeApplied = casted.TimeApplied;

@@ -1,5 +1,6 @@
 using System.IO;
 using CalroVex.CommonComponents.General;
+using CalroVex.InstrumentSupport;
 using CalroVex.MercuryDeviceSupport;
 
 namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
@@ -14,7 +15,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         {
         }
 
-        public InstrumentSupport.SampleModeEnum Mode { get; set; }
+        public SampleModeEnum Mode { get; set; }
 
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using CalroVex.CommonComponents.General;
 using CalroVex.InstrumentSupport;
 
 using CalroVex.MercuryDeviceSupport;
@@ -30,10 +31,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CalroVex.CommonComponents.General.CheckParameter.ForNull(o);
+            CheckParameter.ForNull(o);
 
             SDTCmdSetSoftTempLimits casted = o as SDTCmdSetSoftTempLimits;
-            CalroVex.CommonComponents.General.CheckParameter.ForAsFailure(casted);
+            CheckParameter.ForAsFailure(casted);
             this.Low = casted.Low;
             this.High = casted.High;
         }
