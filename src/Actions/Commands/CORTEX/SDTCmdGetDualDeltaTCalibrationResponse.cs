@@ -62,8 +62,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             }
             if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
-                DateTime time = DateTime.FromBinary(reader.ReadInt64());
-                this.TimeApplied = time;
+                this.TimeApplied = DateTime.FromBinary(reader.ReadInt64());
             }
         }
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)

@@ -26,8 +26,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             GUID = new Guid(reader.ReadBytes(16));
             CorrectTemperature = reader.ReadSingle();
             MeasuredTemperature = reader.ReadSingle();
-            DateTime time = DateTime.FromBinary(reader.ReadInt64());
-            this.TimeApplied = time;
+            this.TimeApplied = DateTime.FromBinary(reader.ReadInt64());
         }
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {

@@ -35,8 +35,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             MeasuredTemperature = reader.ReadSingle();
             if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
-                DateTime time = DateTime.FromBinary(reader.ReadInt64());
-                this.TimeApplied = time;
+                this.TimeApplied = DateTime.FromBinary(reader.ReadInt64());
             }
         }
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)

@@ -78,8 +78,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
 
             if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
-                DateTime time = DateTime.FromBinary(reader.ReadInt64());
-                TimeApplied = time;
+                TimeApplied = DateTime.FromBinary(reader.ReadInt64());
             }
 
         }

@@ -48,8 +48,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             this.SampleWeight = reader.ReadSingle();
             if (instrumentVersion >= MercuryCommunication_v2.kVersion)
             {
-                DateTime timeOfCalibration = DateTime.FromBinary(reader.ReadInt64());
-                this.TimeApplied = timeOfCalibration;
+                this.TimeApplied = DateTime.FromBinary(reader.ReadInt64());
             }
         }
 

@@ -169,10 +169,8 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             writer.Write(ReferencePanNumberToLoad);
             writer.Write((uint)MercuryPanType);
 
-            uint dummyUint = (uint)(SkipWeightStabilization ? 1 : 0);
-            writer.Write(dummyUint);
-            dummyUint = (uint)(AirCoolEnable ? 1 : 0);
-            writer.Write(dummyUint);
+            writer.Write((uint)(SkipWeightStabilization ? 1 : 0));
+            writer.Write((uint)(AirCoolEnable ? 1 : 0));
 
             writer.Write(CoolUntilTemperature);
 
