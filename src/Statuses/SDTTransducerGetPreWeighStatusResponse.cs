@@ -34,9 +34,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copyMersCmnSdtGetPreWeighStatusResponse = o as SDTTransducerGetPreWeighStatusResponse;
-            CheckParameter.ForAsFailure(copyMersCmnSdtGetPreWeighStatusResponse);
-            PreWeighStatus = copyMersCmnSdtGetPreWeighStatusResponse.PreWeighStatus.Clone() as SDTTransducerPreWeighStatus;
+            var copySDTTransducerGetPreWeighStatusResponse = o as SDTTransducerGetPreWeighStatusResponse;
+            CheckParameter.ForAsFailure(copySDTTransducerGetPreWeighStatusResponse);
+            PreWeighStatus = copySDTTransducerGetPreWeighStatusResponse.PreWeighStatus.Clone() as SDTTransducerPreWeighStatus;
         }
 
         public override object Clone()

@@ -29,9 +29,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copyMersCmnSdtGetTareStatusResponse = o as SDTTransducerGetTareStatusResponse;
-            CheckParameter.ForAsFailure(copyMersCmnSdtGetTareStatusResponse);
-            TareStatus = copyMersCmnSdtGetTareStatusResponse.TareStatus.Clone() as SDTTransducerTareStatus;
+            var copySDTTransducerGetTareStatusResponse = o as SDTTransducerGetTareStatusResponse;
+            CheckParameter.ForAsFailure(copySDTTransducerGetTareStatusResponse);
+            TareStatus = copySDTTransducerGetTareStatusResponse.TareStatus.Clone() as SDTTransducerTareStatus;
         }
 
         public override object Clone()

@@ -34,10 +34,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
 
-            SDTCmdGetSampleModeResponse initWeightResponse = o as SDTCmdGetSampleModeResponse;
-            CheckParameter.ForAsFailure(initWeightResponse);
+            SDTCmdGetSampleModeResponse sampleModeResponse = o as SDTCmdGetSampleModeResponse;
+            CheckParameter.ForAsFailure(sampleModeResponse);
 
-            Mode = initWeightResponse.Mode;
+            Mode = sampleModeResponse.Mode;
         }
 
         public override object Clone()

@@ -34,10 +34,10 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
 
-            SDTCmdGetThermocoupleTypeResponse initWeightResponse = o as SDTCmdGetThermocoupleTypeResponse;
-            CheckParameter.ForAsFailure(initWeightResponse);
+            SDTCmdGetThermocoupleTypeResponse thermocoupleTypeResponse = o as SDTCmdGetThermocoupleTypeResponse;
+            CheckParameter.ForAsFailure(thermocoupleTypeResponse);
 
-            ThermocoupleType = initWeightResponse.ThermocoupleType;
+            ThermocoupleType = thermocoupleTypeResponse.ThermocoupleType;
         }
 
         public override object Clone()

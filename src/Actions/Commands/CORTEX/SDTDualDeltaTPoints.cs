@@ -12,11 +12,11 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
         public void CopyFrom(Object o)
         {
             CheckParameter.ForNull(o);
-            var copyMercSDTDualDeltaTsPoint = o as SDTDualDeltaTPoints;
-            CheckParameter.ForAsFailure(copyMercSDTDualDeltaTsPoint);
-            Temperature = copyMercSDTDualDeltaTsPoint.Temperature;
-            SampleDeltaT = copyMercSDTDualDeltaTsPoint.SampleDeltaT;
-            ReferenceDeltaT = copyMercSDTDualDeltaTsPoint.ReferenceDeltaT;
+            var copySDTDualDeltaTPoints = o as SDTDualDeltaTPoints;
+            CheckParameter.ForAsFailure(copySDTDualDeltaTPoints);
+            Temperature = copySDTDualDeltaTPoints.Temperature;
+            SampleDeltaT = copySDTDualDeltaTPoints.SampleDeltaT;
+            ReferenceDeltaT = copySDTDualDeltaTPoints.ReferenceDeltaT;
         }
 
         public Object Clone()

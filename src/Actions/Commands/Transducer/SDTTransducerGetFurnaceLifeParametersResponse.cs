@@ -40,11 +40,11 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copyMersCmnSdtGetFurnaceLifeParametersResponse = o as SDTTransducerGetFurnaceLifeParametersResponse;
-            CheckParameter.ForAsFailure(copyMersCmnSdtGetFurnaceLifeParametersResponse);
-            FurnaceType = copyMersCmnSdtGetFurnaceLifeParametersResponse.FurnaceType;
-            HoursFurnaceOperation = copyMersCmnSdtGetFurnaceLifeParametersResponse.HoursFurnaceOperation;
-            HoursAbove1000 = copyMersCmnSdtGetFurnaceLifeParametersResponse.HoursAbove1000;
+            var copySDTTransducerGetFurnaceLifeParametersResponse = o as SDTTransducerGetFurnaceLifeParametersResponse;
+            CheckParameter.ForAsFailure(copySDTTransducerGetFurnaceLifeParametersResponse);
+            FurnaceType = copySDTTransducerGetFurnaceLifeParametersResponse.FurnaceType;
+            HoursFurnaceOperation = copySDTTransducerGetFurnaceLifeParametersResponse.HoursFurnaceOperation;
+            HoursAbove1000 = copySDTTransducerGetFurnaceLifeParametersResponse.HoursAbove1000;
         }
 
         public override object Clone()

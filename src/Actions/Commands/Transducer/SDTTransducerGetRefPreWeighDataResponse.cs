@@ -33,9 +33,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copyMersCmnSdtGetRefPreWeighDataResponse = o as SDTTransducerGetRefPreWeighDataResponse;
-            CheckParameter.ForAsFailure(copyMersCmnSdtGetRefPreWeighDataResponse);
-            WeightReading = copyMersCmnSdtGetRefPreWeighDataResponse.WeightReading;
+            var copySDTTransducerGetRefPreWeighDataResponse = o as SDTTransducerGetRefPreWeighDataResponse;
+            CheckParameter.ForAsFailure(copySDTTransducerGetRefPreWeighDataResponse);
+            WeightReading = copySDTTransducerGetRefPreWeighDataResponse.WeightReading;
         }
 
         public override object Clone()

@@ -33,9 +33,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copyMersCmnSdtGetSamplePreWeighDataResponse = o as SDTTransducerGetSamplePreWeighDataResponse;
-            CheckParameter.ForAsFailure(copyMersCmnSdtGetSamplePreWeighDataResponse);
-            WeightReading = copyMersCmnSdtGetSamplePreWeighDataResponse.WeightReading;
+            var copySDTTransducerGetSamplePreWeighDataResponse = o as SDTTransducerGetSamplePreWeighDataResponse;
+            CheckParameter.ForAsFailure(copySDTTransducerGetSamplePreWeighDataResponse);
+            WeightReading = copySDTTransducerGetSamplePreWeighDataResponse.WeightReading;
         }
 
         public override object Clone()

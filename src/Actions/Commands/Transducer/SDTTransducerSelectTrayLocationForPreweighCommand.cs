@@ -31,9 +31,9 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
         {
             base.CopyFrom(o);
             CheckParameter.ForNull(o);
-            var copySDTTransducerSelectTrayLocationToPreweighCommand = o as SDTTransducerSelectTrayLocationForPreweighCommand;
-            CheckParameter.ForAsFailure(copySDTTransducerSelectTrayLocationToPreweighCommand);
-            PansToPreWeigh = new List<uint>(copySDTTransducerSelectTrayLocationToPreweighCommand.PansToPreWeigh);
+            var copySDTTransducerSelectTrayLocationForPreweighCommand = o as SDTTransducerSelectTrayLocationForPreweighCommand;
+            CheckParameter.ForAsFailure(copySDTTransducerSelectTrayLocationForPreweighCommand);
+            PansToPreWeigh = new List<uint>(copySDTTransducerSelectTrayLocationForPreweighCommand.PansToPreWeigh);
         }
 
         public override object Clone()
