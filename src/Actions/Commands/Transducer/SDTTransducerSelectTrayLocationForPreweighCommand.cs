@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using CalroVex.CommonComponents.General;
 using CalroVex.MercuryDeviceSupport;
-using ExtensionMethods = CalroVex.CommonComponents.General.ExtensionMethods;
 
 namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.Transducer
 {
