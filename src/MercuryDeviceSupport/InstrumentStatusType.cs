@@ -5,7 +5,7 @@ namespace CalroVex.MercuryDeviceSupport
     /// </summary>
     public enum InstrumentStatusType : uint
     {
-        _eStSDTSDTTransducerPreWeighStatus = 0x0302100C,
+        _eStSDTTransducerPreWeighStatus = 0x0302100C,
         _eStSDTTransducerTareStatus = 0x0302100D,
         _eStSDTTransducerTareStateChangeStatus = 0x0302100F,
     }

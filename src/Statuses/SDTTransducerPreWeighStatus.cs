@@ -14,7 +14,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Statuses
         public int CyclesRemaining { get; private set; }
 
         public SDTTransducerPreWeighStatus()
-            : base((uint)InstrumentStatusType._eStSDTSDTTransducerPreWeighStatus, "SDTTransducerPreWeighStatus") { }
+            : base((uint)InstrumentStatusType._eStSDTTransducerPreWeighStatus, "SDTTransducerPreWeighStatus") { }
 
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
