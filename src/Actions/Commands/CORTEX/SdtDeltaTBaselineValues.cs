@@ -38,7 +38,7 @@ namespace CalroVex.InstrumentMercuryTypesSdt.Actions.Commands.CORTEX
             Baseline = baseline;
         }
 
-        #region IList Internals
+        #region ICloneable/IDeepCopyableFrom Members
 
         /// <summary>
         /// Create a full deep copy of the input
