@@ -1,4 +1,3 @@
-using System;
 using CalroVex.CommonComponents.General;
 using CalroVex.MercuryDeviceSupport;
 
